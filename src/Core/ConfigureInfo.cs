@@ -1,0 +1,58 @@
+using System;
+using System.Xml;
+
+namespace Belrovel.Core
+{
+	public class ConfigureInfo
+	{
+		public ConfigureInfo()
+		{
+		}
+
+		public static void SetLibrary(string strLibraryFilePath)
+		{
+			LibraryBaseDir = AppDomain.CurrentDomain.BaseDirectory;
+			// Each Substring drops the text after the last backslash; the first strips the
+			// trailing separator, the next two climb two folders.
+			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf("\\")); 
+			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf("\\"));
+			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf("\\")); 
+
+			// The path is appended directly, so it should begin with a backslash.
+			LibraryBaseDir += strLibraryFilePath;
+		}
+
+		public static void LoadXmlFile()
+		{
+			try
+			{
+				LibraryXmlDoc = new XmlDocument();
+				// With no resolver, external entities and DTDs in the library file are not
+				// fetched.
+				LibraryXmlDoc.XmlResolver = null;
+				LibraryXmlDoc.Load(LibraryBaseDir);
+			}
+			catch(Exception ex)
+			{
+				throw ex;
+			}
+		}
+
+		public static string LibraryBaseDir = "";
+		public static string CurrentSelectedNodeTag = "";
+		public static string NewGroup = "";
+
+		public static string NewFeed = "";
+		public static string NewFeedURL = "";
+		
+		public static string GroupTextFilter = "( )";
+		public static string FeedTextFilter = "( )";
+
+		/// <summary>
+		/// When true, deletes must be confirmed before they run.
+		/// </summary>
+		public static bool IsMustAffirmDelete = true;
+
+		public static XmlDocument LibraryXmlDoc = null;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Belrovel.Core
+{
+	internal class EventManager
+	{
+		public EventManager()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Belrovel.Core
+{
+	internal class Kit
+	{
+		public Kit()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Belrovel.Core
+{
+	internal class NameObjectCollection
+	{
+		public NameObjectCollection()
+		{
+		}
+		
+	}
+}
