@@ -12,13 +12,14 @@ namespace Belrovel.Core
 		public static void SetLibrary(string strLibraryFilePath)
 		{
 			LibraryBaseDir = AppDomain.CurrentDomain.BaseDirectory;
-			// Each Substring drops the text after the last backslash; the first strips the
+			// Each Substring drops the text after the last path separator; the first strips the
 			// trailing separator, the next two climb two folders.
-			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf("\\")); 
-			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf("\\"));
-			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf("\\")); 
+			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar)); 
+			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+			LibraryBaseDir = LibraryBaseDir.Substring(0,LibraryBaseDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar)); 
 
-			// The path is appended directly, so it should begin with a backslash.
+			// The path is appended directly, so it should begin with the platform's separator
+			// (such as "/Library.xml" on Linux).
 			LibraryBaseDir += strLibraryFilePath;
 		}
 
