@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Text;
 using System.Collections;
 using Belrovel.Engine;
 using Xunit;
@@ -18,7 +17,7 @@ namespace Belrovel.Tests
 			File.WriteAllText(strPath, "<rss><channel><title>Feed</title>\n"
 				+ "<item>\n<title>First</title>\n<link>http://a/1</link>\n<author>Ann</author>\n<pubDate>Mon, 01 Jan 2024</pubDate>\n<Deadline>2024-02-01</Deadline>\n</item>\n"
 				+ "<item><title>" + euros + "</title><link>http://a/2</link><pubDate>Tue, 02 Jan 2024</pubDate><deadline>2024-03-01</deadline></item>\n"
-				+ "</channel></rss>", new UTF8Encoding(false));
+				+ "</channel></rss>");
 			try
 			{
 				ArrayList listItems = RssService.CallRssService(new Uri(strPath).AbsoluteUri);
