@@ -35,6 +35,8 @@ namespace Belrovel.Tests
 				Assert.Null(second.Author);
 				Assert.Equal("Tue, 02 Jan 2024", second.PubDate);
 				Assert.Equal("2024-03-01", second.Deadline);
+				// The response is closed, so nothing holds the file open any more.
+				File.Open(strPath, FileMode.Open, FileAccess.Read, FileShare.None).Close();
 			}
 			finally
 			{

@@ -78,9 +78,10 @@ namespace Belrovel.Engine
 			WebRequest req = WebRequest.Create(url);
 			// Timeout is in milliseconds, so 20 * 1000 is twenty seconds.
 			req.Timeout = 20 * 1000;
+			WebResponse resp = null;
 			try
 			{
-				WebResponse resp = req.GetResponse();
+				resp = req.GetResponse();
 				Stream stream = resp.GetResponseStream();
 				byte[ ] buffer = new byte[512];
 				// One decoder is kept across reads so a UTF-8 character split between two 512-byte
@@ -103,6 +104,14 @@ namespace Belrovel.Engine
 			{
 				// Rethrowing this way resets the stack trace to this method.
 				throw ex;
+			}
+			finally
+			{
+				// Closing the response also closes its stream, whether the reads ended or threw.
+				if(resp != null)
+				{
+					resp.Close();
+				}
 			}
 			return sb.ToString();
 		}
