@@ -17,9 +17,9 @@ namespace Belrovel.Engine
 		/// Returns one entry per &lt;item&gt; block; an item lacking a tag keeps that field unset
 		/// rather than being skipped.
 		/// </summary>
-		public static System.Collections.ArrayList CallRssService(string url)
+		public static ArrayList CallRssService(string url)
 		{
-			System.Collections.ArrayList listItems = new System.Collections.ArrayList();
+			ArrayList listItems = new ArrayList();
 
 			string strRssXml = GetWebPage(url);
 
@@ -86,7 +86,7 @@ namespace Belrovel.Engine
 				byte[ ] buffer = new byte[512];
 				// One decoder is kept across reads so a UTF-8 character split between two 512-byte
 				// blocks is still decoded whole.
-				System.Text.Decoder dec = System.Text.Encoding.GetEncoding("utf-8").GetDecoder();
+				Decoder dec = Encoding.GetEncoding("utf-8").GetDecoder();
 				// One char more than the buffer, so a character carried over from the previous
 				// block still fits.
 				char[ ] chars = new char[513];
