@@ -92,12 +92,12 @@ namespace Belrovel.Engine
 				char[ ] chars = new char[513];
 				// Read blocks of 512 bytes from the input stream and convert them into a string that is
 				// written into a StringBuilder
-				int n = stream.Read(buffer, 0, 512);
+				int n = stream.Read(buffer, 0, buffer.Length);
 				while(n > 0)
 				{
 					int charCount = dec.GetChars(buffer, 0, n, chars, 0);
 					sb.Append(chars, 0, charCount);
-					n = stream.Read(buffer, 0, 512);
+					n = stream.Read(buffer, 0, buffer.Length);
 				}
 			}
 			catch(Exception ex)
