@@ -1,4 +1,3 @@
-
 namespace Belrovel.Engine
 {
 	public class ServiceResponseInfoItem
